@@ -24,6 +24,15 @@ public class GameCenter : MonoBehaviour
 
         // The debug service is always the one used here.
         platform = new DebugGameService ();
+
+        foreach (string name in new string[] { "Clue_BillOfDagger", "Clue_BillOfMedicine", "Clue_BurnedShoes",
+            "Clue_DiaryOfMichael", "Clue_DiaryOfWalter", "Clue_PhialOfMedicine", "Clue_Teacups", "CluedUp", "OldMaster",
+            "FindingYourStride", "DeadOverall", "DodgyDetective", "JailBird", "TalkToPravin", "ToKillAMockingbird", "OfficeJob" })
+        {
+            RegisterAchievement(name, name);
+        }
+
+        Initialise();
     }
 
     public static bool IsInitialised()

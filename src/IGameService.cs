@@ -74,10 +74,10 @@ public abstract class IGameService
 	}
 	
 	public bool HasUnlockedAchievement(string name){
-		// Incremental achievements count as unlocked only when stored progress equals the
-		// registered total; the Unlocked_ key is not checked for them.
+		// Incremental achievements count as unlocked only when the progress stored under their
+		// service id equals the registered total; the Unlocked_ key is not checked for them.
 		if (TotalSteps.ContainsKey(name)){
-			return GetProgress(name) == TotalSteps[name];
+			return GetProgress(AchievementMap[name]) == TotalSteps[name];
 		} else {
 			return PlayerPrefs.HasKey("Unlocked_" + name);
 		}

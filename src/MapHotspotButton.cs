@@ -76,7 +76,11 @@ public class MapHotspotButton : MonoBehaviour
 	{
 		spriteObj = OT.ObjectByName(name);
 		
-		// Start always disables the lock; IAPLock is not read here.
-		DisableLock();
+		// A locked place stays locked until the full game is bought.
+		if (IAPLock && !PurchaseManager.HasBoughtProduct(InAppPurchaseId.UnlockFullGame)){
+			EnableLock();
+		} else {
+			DisableLock();
+		}
 	}
 }

@@ -9,8 +9,8 @@ public class SceneController_CityMap : MonoBehaviour {
 	void Start () {
 		// The office button and hotspot exist only after the office has been visited.
 		if (!SaveSystem.HasVisitedRoom("WaltersOffice")){
-			Destroy(WaltersOfficeButton);
-			Destroy(WaltersOfficeHotspot);
+			Destroy(WaltersOfficeButton.gameObject);
+			Destroy(WaltersOfficeHotspot.gameObject);
 		}
 	}
 	

@@ -189,6 +189,9 @@ public class SceneController_MainMenu : MonoBehaviour {
 		if (ExitButton != null){
 			ExitButton.onInput = ExitInput;
 		}
+		if (GameCenterButton != null){
+			GameCenterButton.onInput = GameCenterInput;
+		}
 	}
 	
 	// Update is called once per frame

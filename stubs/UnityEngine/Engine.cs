@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static GameObject Pointer;
 		public static bool QuitRequested;
 
-		internal static List<GameObject> Objects = new List<GameObject>();
+		public static List<GameObject> Objects = new List<GameObject>();
 		internal static List<MonoBehaviour> Pending = new List<MonoBehaviour>();
 		internal static List<KeyValuePair<MonoBehaviour, IEnumerator>> Coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
 		internal static List<Object> DestroyQueue = new List<Object>();
@@ -79,9 +79,9 @@ namespace UnityEngine
 			GameObject go = obj as GameObject;
 			Component c = obj as Component;
 			obj.destroyed = true;
-			if (c != null)
+			if ((object)c != null)
 				c.gameObject.components.Remove(c);
-			if (go == null)
+			if ((object)go == null)
 				return;
 			Objects.Remove(go);
 			foreach (Component part in go.components)
