@@ -57,8 +57,6 @@ namespace UnityEngine
 			Engine.Objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }
