@@ -205,13 +205,19 @@ public abstract class ConversationController_Base : OTObject
         CharacterSprite.SetActive(false);
         
         // Only one dialog may be open at a time, so every other window tagged DialogWindow is
-        // destroyed.
+        // destroyed. A conversation closed this way shows its character again, as its close button
+        // does, unless that character is this one's.
         GameObject[] dialogWindows = GameObject.FindGameObjectsWithTag("DialogWindow");
 
         foreach (GameObject dlg in dialogWindows)
         {
             if (dlg != gameObject)
             {
+                ConversationController_Base other = dlg.GetComponent<ConversationController_Base>();
+                if (other != null && other.CharacterSprite != CharacterSprite)
+                {
+                    other.CharacterSprite.SetActive(true);
+                }
                 Debug.Log ("Destroying " + dlg);
                 OT.DestroyObject (dlg);
             }

@@ -191,6 +191,7 @@ public class ConversationController_Quiz : ConversationController_Base
             textObj.text = questions[currentQuestionId].answers[answerId];
             
             hotspot.data = (answerId == questions[currentQuestionId].correctAnswer);
+            textObj.data = hotspot.data;
             hotspot.onInput = ChoiceClicked;
             hotspot.gameObject.SetActive(true);
         }

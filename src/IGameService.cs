@@ -64,7 +64,13 @@ public abstract class IGameService
 	
 	// results in a percentage value between 0 and 100
 	public int GetAchievementProgress(string name){
-		return GetAchievementProgressImpl(AchievementMap[name]);
+		int progress = GetAchievementProgressImpl(AchievementMap[name]);
+		// The services give back the stored step count, which is turned into a percentage of the
+		// registered total here.
+		if (TotalSteps.ContainsKey(name)){
+			return progress * 100 / TotalSteps[name];
+		}
+		return progress;
 	}
 	
 	protected abstract int GetAchievementProgressImpl(string id);

@@ -70,6 +70,7 @@ public class OTSounds : MonoBehaviour
 			if(s.tick == 0)
 			{
 				s.tick++;
+				i++;
 			}
 			else
 			{

@@ -45,9 +45,9 @@ public class WISplashScreen : MonoBehaviour {
 				if(renderer.material.color == Color.white)
 				{
 					State = SplashScreenState.Delay;
-					StartTime = Time.timeSinceLevelLoad;
-					// The timer restarts here, yet the load resets timeSinceLevelLoad, so the
-					// delay is measured in the next scene's clock.
+					// The load resets timeSinceLevelLoad, so the delay is measured from the start
+					// of the next scene's clock.
+					StartTime = 0;
 					Application.LoadLevel(1);
 				} // end if
 			}

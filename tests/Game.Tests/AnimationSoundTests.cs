@@ -48,7 +48,7 @@ public class AnimationSoundTests
 	{
 		Play.Load("MainMenu");
 		OTSound music = new OTSound("MUSIC");
-		music.delay = 0.3f;
+		music.delay = 0.25f;
 		Host.Wait(0.2f);
 		Assert.False(music.isPlaying);
 		Host.Wait(0.2f);

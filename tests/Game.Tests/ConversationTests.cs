@@ -169,7 +169,8 @@ public class ConversationTests
 	{
 		Open("ConversationErrol_Quiz");
 		Host.Click("BottomFrameHotspot2");
-		Answer(true);
+		Host.Click("AnswerText" + Enumerable.Range(0, 8).First(n => (bool)Play.Get<OTObject>("AnswerHotspot" + n).data));
+		Assert.True(Shown("NextQuestionSprite"));
 		Host.Click("NextQuestionSprite");
 		Answer(false);
 		Assert.StartsWith("No, that is incorrect.", Text("TopFrameText"));

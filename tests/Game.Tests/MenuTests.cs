@@ -14,7 +14,7 @@ public class MenuTests
 		Host.Wait(0.8f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal(Color.white, Play.Get<Renderer>("Splash").material.color);
-		Host.Wait(3f);
+		Host.Wait(2f);
 		Assert.Equal(Color.white, Play.Get<Renderer>("Splash").material.color);
 		Host.Wait(2f);
 		Assert.Null(Host.Find("Splash"));

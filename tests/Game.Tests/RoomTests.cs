@@ -24,6 +24,10 @@ public class RoomTests
 	public void WalkTheRooms()
 	{
 		Talk("Kitchen", "Mary");
+		Host.Click("Matthew");
+		Host.Wait(0.1f);
+		Assert.Null(Host.Find("ConversationMary"));
+		Assert.True(Host.Find("Mary").activeSelf);
 		Talk("Kitchen", "Matthew");
 		Talk("LivingRoom", "Gloria");
 		Talk("LivingRoom", "Yasmin");

@@ -21,8 +21,9 @@ public class ServiceTests
 		GameCenter.RegisterIncrementalAchievement("Sleuth", "sleuth_id", 4);
 		GameCenter.IncrementAchievement("Sleuth", 3);
 		Assert.False(GameCenter.HasUnlockedAchievement("Sleuth"));
+		Assert.Equal(75, GameCenter.GetAchievementProgress("Sleuth"));
 		GameCenter.IncrementAchievement("Sleuth", 2);
-		Assert.Equal(4, GameCenter.GetAchievementProgress("Sleuth"));
+		Assert.Equal(100, GameCenter.GetAchievementProgress("Sleuth"));
 		Assert.True(GameCenter.HasUnlockedAchievement("Sleuth"));
 	}
 
