@@ -121,7 +121,7 @@ public class ConversationController_Normal : ConversationController_Base
             return;
         }
         
-        ConvSubject subject = Responses[CurrentChoiceOffset + (int)obj.data];
+        ConvSubject subject = Responses[index];
         PopulateResponses(subject.pages);
         ActiveSelection = obj;
 

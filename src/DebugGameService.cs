@@ -49,8 +49,7 @@ public class DebugGameService : IGameService
     {
         // Progress comes from whatever the base class tracks, since nothing here records
         // increments.
-        int progress = GetProgress(id);
-        return progress;
+        return GetProgress(id);
     }
     
     public override void ShowAchievementsUI()

@@ -57,9 +57,7 @@ public abstract class IGameService
 		
 		// Multiplying by 100/total keeps the result a float percentage, for example 100/3*2 gives
 		// about 66.7.
-		float percent = (100f / (float)total) * (float)progress;
-		
-		return percent;
+		return (100f / total) * progress;
 	}
 	
 	// results in a percentage value between 0 and 100

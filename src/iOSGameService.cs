@@ -66,7 +66,7 @@ public class iOSGameService : IGameService
 	protected override void IncrementAchievementImpl(string id, int numSteps, int total) 
 	{
 		// Report progress as a percentage.
-		float progress = (float)ProgressHelper(id, numSteps, total);
+		float progress = ProgressHelper(id, numSteps, total);
 		platform.ReportProgress(id, progress, null);
 	}
 	
