@@ -224,18 +224,18 @@ public class ConversationController_Quiz : ConversationController_Base
         PoseObj.frameIndex = PoseOffset + question.poseId;
         SetResponseText(question.question);
         
-        List<int> l = new List<int>(question.numAnswers);
+        List<int> freeSlots = new List<int>(question.numAnswers);
 
         for (int i = 0; i < question.numAnswers; i++)
         {
-            l.Add(i);
+            freeSlots.Add(i);
         }
 
         // pick random order for answers
         for (int i = 0; i < question.numAnswers; i++)
         {
-            int j = l[Random.Range(0, l.Count)];
-            l.Remove(j);
+            int j = freeSlots[Random.Range(0, freeSlots.Count)];
+            freeSlots.Remove(j);
             PopulateAnswer(AnswerText[j], AnswerHotspots[j], i);
         }
     }

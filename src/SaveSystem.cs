@@ -13,8 +13,8 @@ public static class SaveSystem
 	{
 		Debug.Log("HasVisitedRoom " + RoomId);
 		
-		int key = PlayerPrefs.GetInt(RoomId + "_Visited", 0);
-		return key == 1;
+		int flag = PlayerPrefs.GetInt(RoomId + "_Visited", 0);
+		return flag == 1;
 	}
 	
 	public static void MarkRoomAsVisited(string RoomId)
@@ -30,8 +30,8 @@ public static class SaveSystem
 	{
 		Debug.Log("HasTalkedTo " + PersonId);
 		
-		int key = PlayerPrefs.GetInt(PersonId + "_TalkedTo", 0);
-		if (key == 1){
+		int flag = PlayerPrefs.GetInt(PersonId + "_TalkedTo", 0);
+		if (flag == 1){
 			return true;
 		}
 		
@@ -46,8 +46,8 @@ public static class SaveSystem
     
 	public static bool HasFoundClue(string ClueId)
 	{
-		int key = PlayerPrefs.GetInt(ClueId + "_Found", 0);
-		if (key == 1){
+		int flag = PlayerPrefs.GetInt(ClueId + "_Found", 0);
+		if (flag == 1){
 			return true;
 		}
 		
